@@ -1,0 +1,394 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
+
+namespace PanelComponentMatcher
+{
+    /// <summary>
+    /// C# Bitmap操作を高速化するためのライブラリ
+    /// </summary>
+    public class FastBitmapOld
+    {
+        #region  宣言
+
+        /// <summary>
+        /// Bitmapクラスのインスタンス
+        /// </summary>
+        private Bitmap bitmap;
+
+        /// <summary>
+        /// BitmapDataクラスのインスタンス
+        /// </summary>
+        private BitmapData bitmapData;
+
+        /// <summary>
+        /// ロックされたビットマップの、ピクセルデータの先頭のメモリアドレス
+        /// </summary>
+        private IntPtr ptr;
+
+        /// <summary>
+        /// 幅。Bitmapの幅と同値
+        /// </summary>
+        private int width;
+
+        /// <summary>
+        /// 高さ。Bitmapの高さと同値
+        /// </summary>
+        private int height;
+
+        /// <summary>
+        /// ロックする領域を指定したRectangleクラスのインスタンス
+        /// </summary>
+        private Rectangle rect;
+
+        /// <summary>
+        /// ロックされたビットマップを格納するバイト配列
+        /// </summary>
+        private byte[] pixelData;
+
+        /// <summary>
+        /// Trueのときオブジェクトがロックされている
+        /// </summary>
+        private bool isLocked;
+
+        #endregion
+
+        #region プロパティ
+
+        /// <summary>
+        /// Bitmapクラスのインスタンス
+        /// </summary>
+        public Bitmap Bitmap
+        {
+            get
+            {
+                return bitmap;
+            }
+        }
+
+        /// <summary>
+        /// BitmapDataクラスのインスタンス
+        /// </summary>
+        public BitmapData BitmapData
+        {
+            get
+            {
+                return bitmapData;
+            }
+        }
+
+        /// <summary>
+        /// ロックされたビットマップの、ピクセルデータの先頭のメモリアドレス
+        /// </summary>
+        public IntPtr Ptr
+        {
+            get
+            {
+                return ptr;
+            }
+        }
+
+        /// <summary>
+        /// 幅。Bitmapの幅と同値
+        /// </summary>
+        public int Width
+        {
+            get
+            {
+                return width;
+            }
+        }
+
+        /// <summary>
+        /// 高さ。Bitmapの高さと同値
+        /// </summary>
+        public int Height
+        {
+            get
+            {
+                return height;
+            }
+        }
+
+        /// <summary>
+        /// ロックされたビットマップを格納するバイト配列
+        /// </summary>
+        public byte[] PixelData
+        {
+            get
+            {
+                return pixelData;
+            }
+        }
+
+        /// <summary>
+        /// Trueのときオブジェクトがロックされている
+        /// </summary>
+        public bool IsLocked
+        {
+            get
+            {
+                return isLocked;
+            }
+        }
+
+        #endregion
+
+        #region  コンストラクタ
+
+        /// <summary>
+        /// Bitmapオブジェクトを1番目に、ロック領域とピクセルフォーマットを自動で定義する
+        /// </summary>
+        /// <param name="bitmap">Bitmap</param>
+        public FastBitmapOld(Bitmap bitmap)
+        {
+            this.bitmap = bitmap;
+            this.width = bitmap.Width;
+            this.height = bitmap.Height;
+
+            Lock();
+        }
+
+        /// <summary>
+        /// Bitmapオブジェクトを1番目、ピクセルフォーマットを2番目に、ロック領域を自動で定義する
+        /// </summary>
+        /// <param name="bitmap">Bitmap</param>
+        /// <param name="format">PixelFormat</param>
+        public FastBitmapOld(Bitmap bitmap, PixelFormat format)
+        {
+            this.bitmap = bitmap;
+            this.width = bitmap.Width;
+            this.height = bitmap.Height;
+            // Only this constructor and the next one set rect. After the single-argument
+            // constructor, rect stays empty, so validatePosition always returns false.
+            this.rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+
+            Lock(rect, format);
+        }
+
+        /// <summary>
+        /// Bitmapオブジェクトを1番目、ピクセルフォーマットを3番目、ロック対象領域をRect値とする
+        /// </summary>
+        /// <param name="bitmap">Bitmap</param>
+        /// <param name="rect">ロック対象領域を表すRect値</param>
+        /// <param name="format">PixelFormat</param>
+        public FastBitmapOld(Bitmap bitmap, Rectangle rect, PixelFormat format)
+        {
+            this.bitmap = bitmap;
+            this.width = bitmap.Width;
+            this.height = bitmap.Height;
+            this.rect = rect;
+
+            Lock(rect, format);
+        }
+
+        #endregion
+
+        /// <summary>
+        /// 指定方向と方式でビットマップのロックを行う（書き込み可能モードのみ）
+        /// </summary>
+        /// <param name="rect">ロック対象領域を表すRect値</param>
+        /// <param name="format"></param>
+        /// <returns></returns>
+        public bool Lock(Rectangle rect, PixelFormat format)
+        {
+            // ビットデフが既にロックされていたらfalseを返す
+            if (isLocked) return false;
+
+            // 指定方向と方式でビットマップをロックしBitmapDataを取得
+            bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, format);
+            // ロックされたビットマップの、ピクセルデータの先頭のメモリアドレスを取得
+            ptr = bitmapData.Scan0;
+            // バイト配列の要素数を算出（ピクセルデータサイズの絶対値[Stride]に高さを乗算）
+            int bytes = Math.Abs(bitmapData.Stride) * height;
+            // The buffer covers every locked row, with Stride bytes per row. The per-pixel
+            // accessors, however, index by x + y * width with 4 bytes per pixel. These agree only
+            // for 32bpp formats over the full bitmap.
+            pixelData = new byte[bytes];
+            // 準備したバイト配列にピクセルデータを格納する
+            Marshal.Copy(ptr, pixelData, 0, bytes);
+
+            isLocked = true;
+            // A second call made while the bitmap is locked returns false and keeps the existing
+            // buffer. It does not refresh it from the bitmap.
+            return true;
+        }
+
+        private bool validatePosition(Point point)
+        {
+            return validatePosition(point.X, point.Y);
+        }
+
+        private bool validatePosition(int x, int y)
+        {
+            // Right and Bottom are exclusive, so a point is valid from Left up to Right - 1.
+            if (x >= rect.Left && x < rect.Right && y >= rect.Top && y < rect.Bottom)
+            { return true; }
+            else
+            { return false; }
+        }
+
+        /// <summary>
+        /// ロックされたビットマップデータのバイト配列に、指定ピクセル位置に色の値を設定する
+        /// </summary>
+        /// <param name="x">ピクセル位置（ロックされた座標系）</param>
+        /// <param name="y">ピクセル位置（ロックされた座標系）</param>
+        /// <param name="c">色</param>
+        public void SetColor(int x, int y, Color c)
+        {
+            // 指定座標がロック領域内に存在するときのみ
+            if (x >= 0 && x < width && y >= 0 && y < height)
+            {
+                pixelData[(x + (y * width)) * 4] = c.B;
+                pixelData[(x + (y * width)) * 4 + 1] = c.G;
+                pixelData[(x + (y * width)) * 4 + 2] = c.R;
+                // Changes go only into the managed copy. They reach the Bitmap only when Unlock
+                // copies the array back.
+                pixelData[(x + (y * width)) * 4 + 3] = c.A;
+            }
+        }
+
+        /// <summary>
+        /// ロックされたビットマップデータのバイト配列に、指定ピクセル位置に色の値を設定する
+        /// </summary>
+        /// <param name="x">ピクセル位置（ロックされた座標系）</param>
+        /// <param name="y">ピクセル位置（ロックされた座標系）</param>
+        /// <param name="argb">色（ARGBの順のバイト配列）</param>
+        public void SetColor(int x, int y, byte[] argb)
+        {
+            // 指定座標がロック領域内に存在するときのみ
+            if (x >= 0 && x < width && y >= 0 && y < height && argb.Length >= 4)
+            {
+                pixelData[4 * (x + (y * width))] = argb[3];   //blue
+                pixelData[4 * (x + (y * width)) + 1] = argb[2]; //green
+                pixelData[4 * (x + (y * width)) + 2] = argb[1]; //red
+                // Incoming argb is in A, R, G, B order, and the buffer is B, G, R, A, so the order
+                // is reversed. Extra array elements beyond the first four are ignored.
+                pixelData[4 * (x + (y * width)) + 3] = argb[0]; //alpha
+            }
+        }
+
+        /// <summary>
+        /// ロックされたビットマップデータのバイト配列から、指定ピクセル位置に対応する色の値をRGBで取得する
+        /// </summary>
+        /// <param name="x">ピクセル位置（ロックされた座標系）</param>
+        /// <param name="y">ピクセル位置（ロックされた座標系）</param>
+        /// <returns>色</returns>
+        public Color GetColor(int x, int y)
+        {
+            // 指定座標がピクセルデータ内に存在するときのみ
+            if (x >= 0 && x < width && y >= 0 && y < height)
+            {
+                return Color.FromArgb(pixelData[(x + (y * width)) * 4 + 3],
+                   pixelData[(x + (y * width)) * 4 + 2],
+                   pixelData[(x + (y * width)) * 4 + 1], pixelData[(x + (y * width)) * 4]);
+            }
+            else
+            {
+                // For out-of-range coordinates, a default Color is returned, which has alpha 0.
+                // Callers that test alpha therefore treat it as transparent.
+                return new Color();
+            }
+        }
+
+        /// <summary>
+        /// ロックされたビットマップデータのバイト配列から、指定ピクセル位置に対応する色の値をRGBで取得する
+        /// </summary>
+        /// <param name="x">ピクセル位置（ロックされた座標系）</param>
+        /// <param name="y">ピクセル位置（ロックされた座標系）</param>
+        /// <returns>色</returns>
+        public byte[] GetColorArray(int x, int y)
+        {
+            // 指定座標がピクセルデータ内に存在するときのみ
+            if (x >= 0 && x < width && y >= 0 && y < height)
+            {
+                // Bytes are returned in A, R, G, B order, reversed from the buffer's B, G, R, A
+                // order.
+                return new byte[]{pixelData[(x + ((y) * width)) * 4 + 3],
+                   pixelData[(x + ((y) * width)) * 4 + 2],
+                   pixelData[(x + ((y) * width)) * 4 + 1],
+                   pixelData[(x + ((y) * width)) * 4]};
+            }
+            else
+            {
+                // Out-of-range coordinates give all-zero bytes, not an exception.
+                return new byte[] { 0, 0, 0, 0 };
+            }
+        }
+
+        /// <summary>
+        /// ロックされたビットマップデータのバイト配列から、指定ピクセル位置に対応する色の値をBGRAでバイト配列に格納して返す
+        /// </summary>
+        /// <param name="x">ピクセル位置（ロックされた座標系）</param>
+        /// <param name="y">ピクセル位置（ロックされた座標系）</param>
+        /// <returns></returns>
+        public byte[] GetBgraColorArray(int x, int y)
+        {
+            //指定座標がピクセルデータ内に存在するときのみ
+            if (x >= 0 && x < width && y >= 0 && y < height)
+            {
+                // Bytes are returned in buffer order, B, G, R, A, with no reordering.
+                return new byte[]{pixelData[(x + ((y) * width)) * 4],
+                   pixelData[(x + ((y) * width)) * 4 + 1],
+                   pixelData[(x + ((y) * width)) * 4 + 2],
+                   pixelData[(x + ((y) * width)) * 4 + 3]};
+            }
+            else
+            {
+                return new byte[] { 0, 0, 0, 0 };
+            }
+        }
+
+        /// <summary>
+        /// ビットマップを現時点の全領域で、書き込み可能モード、32bppARGBでロックを行う
+        /// </summary>
+        /// <returns>成功した場合True</returns>
+        public bool Lock()
+        {
+            // ビットデフが既にロックされていたらfalseを返す
+            if (isLocked) return false;
+
+            // ビットマップの全領域を定義
+            Rectangle r = new Rectangle(0, 0, width, height);
+
+            // 指定方向と方式でビットマップをロックしBitmapDataを取得
+            bitmapData = bitmap.LockBits(r, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+
+            // ロックされたビットマップの、ピクセルデータの先頭のメモリアドレスを取得
+            ptr = bitmapData.Scan0;
+
+            // バイト配列の要素数を算出（ピクセルデータサイズの絶対値[Stride]に高さを乗算）
+            int bytes = Math.Abs(bitmapData.Stride) * height;
+            pixelData = new byte[bytes];
+
+            // 準備したバイト配列にピクセルデータを格納する
+            Marshal.Copy(ptr, pixelData, 0, bytes);
+
+            isLocked = true;
+
+            return true;
+        }
+
+        /// <summary>
+        /// ロックされたビットマップデータを解放し、ロックされた領域をBitmapオブジェクトに反映する
+        /// </summary>
+        /// <returns>成功した場合True</returns>
+        public bool Unlock()
+        {
+            // ロックされていなかったらfalseを返す
+            if (!isLocked) return false;
+
+            // バイト配列のピクセルデータをロックされたビットマップに書き戻す
+            Marshal.Copy(pixelData, 0, ptr, pixelData.Length);
+
+            // ビットマップのロック解除、bitmapに反映
+            bitmap.UnlockBits(bitmapData);
+
+            // Clearing the flag lets Lock run again, which copies the pixels into a new array.
+            // References kept to the old PixelData will no longer see updates.
+            isLocked = false;
+            return true;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace PanelComponentMatcher
+{
+    static class Program
+    {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイントです。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            // Must run before any window is created; called later, it throws.
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+}
