@@ -9,11 +9,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 
 using BveTool;
-using BveTool.Log;
-using BveTool.PanelEditorHelper;
 using BveTool.CustomForm;
-using BveTool.Table;
-using BveTool.Structure;
 using BveTool.FormCommon;
 using BveTool.FormAction;
 
