@@ -96,6 +96,9 @@ namespace BveTool
         {
             //UIの外観調整
             this.Size = new System.Drawing.Size(320, 160);
+            // AutoSize is turned off so the fixed 280-pixel width and the centring take effect.
+            // It must be off before the size is set, or the label keeps its automatic size.
+            this.versionLabel.AutoSize = false;
             this.titleLabel.Size = new System.Drawing.Size(280, 23);
             this.versionLabel.Size = new System.Drawing.Size(280, 23);
             this.copyrightLabel.Size = new System.Drawing.Size(280, 23);
@@ -106,8 +109,6 @@ namespace BveTool
             this.titleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.versionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.copyrightLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // AutoSize is turned off so the fixed 280-pixel width and the centring take effect.
-            this.versionLabel.AutoSize = false;
             this.textBox.Visible = false;
 
             // ラベルの値を設定
