@@ -217,7 +217,7 @@ namespace PanelComponentMatcher
 				new LanguageSettingItem("en",englishToolStripMenuItem)
 			};
 			lsp = new LanguageSelectionProvider(items, Properties.Resources.Culture, new Action(ChangeUILanguage));
-			lsp.CultureInfoText = "ja";
+			lsp.CultureInfoText = Properties.Settings.Default.TwoLetterISOLanguageName;
 		}
 
 		private void toJapanese()

@@ -7,23 +7,17 @@ namespace BveTool.CustomForm
     {
         public static void ShowHelp(String url)
         {
-            MessageBox.Show("");
+            BveTool.HelpComponent.ShowHelp(null, url);
         }
 
         public static void ShowAbout()
         {
-            // A form shown with ShowDialog is not disposed on close, so it is disposed here after
-            // it returns.
-            Form form = new Form();
-            form.ShowDialog();
-            form.Dispose();
+            BveTool.HelpComponent.ShowAbout(null);
         }
 
         public static void ShowAbout(String license)
         {
-            Form form = new Form();
-            form.ShowDialog();
-            form.Dispose();
+            BveTool.HelpComponent.ShowAboutWithLicense(null, license);
         }
     }
 }
