@@ -56,15 +56,25 @@ namespace PanelComponentMatcher
 		private Bitmap loadAs32bppArgb(string path)
 		{
 			Bitmap resultBmp;
-			using (StreamReader sr = new StreamReader(path))
+			try
 			{
-				resultBmp = new Bitmap(sr.BaseStream);
-			}
+				using (StreamReader sr = new StreamReader(path))
+				{
+					resultBmp = new Bitmap(sr.BaseStream);
+				}
 
-			// A bitmap already in 32bppArgb is returned as loaded, without a copy.
-			if (resultBmp.PixelFormat == PixelFormat.Format32bppArgb)
+				// A bitmap already in 32bppArgb is returned as loaded, without a copy.
+				if (resultBmp.PixelFormat == PixelFormat.Format32bppArgb)
+				{
+					return resultBmp;
+				}
+			}
+			catch (Exception ex)
 			{
-				return resultBmp;
+				// A file that is no readable image is reported like a failed conversion below.
+				// Under Mono such a file fails only when its pixel format is read.
+				Dialog.ShowError(Properties.Resources.MessageBoxLoadImageFailure, ex);
+				return null;
 			}
 
 			var fastBmp = new FastBitmapOld(resultBmp);
