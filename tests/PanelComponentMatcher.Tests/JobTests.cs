@@ -16,11 +16,12 @@ namespace PanelComponentMatcher.Tests
             driver.Drop(driver.Save(image, "base.png"));
         }
 
-        static void MatchLamp(FormDriver driver)
+        static Bitmap MatchLamp(FormDriver driver)
         {
             var image = Images.Noise(200, 150);
             LoadBase(driver, image);
             driver.Drop(driver.Save(Images.Cut(image, new Rectangle(Spot, new Size(20, 20)), 5, Magenta), "lamp.png"));
+            return image;
         }
 
         [Fact]
@@ -59,11 +60,15 @@ namespace PanelComponentMatcher.Tests
         {
             using (var driver = new FormDriver())
             {
-                MatchLamp(driver);
+                var image = MatchLamp(driver);
                 Assert.Equal("Location: 32, 16", driver.Item("locationToolStripStatusLabel").Text);
                 // Opaque columns 5..24: centre 5 + 19 / 2 = 14 from the template's corner.
                 Assert.Equal("Center: 46, 30", driver.Item("centerToolStripStatusLabel").Text);
                 Assert.Equal("ff00ff", driver.Get<TextBox>("colorTextBox").Text);
+                // The centre cross is drawn inverted on the base image.
+                var original = image.GetPixel(46, 30);
+                var shown = ((Bitmap)driver.Get<PictureBox>("imagePictureBox").Image).GetPixel(46, 30);
+                Assert.Equal(Color.FromArgb(255 - original.R, 255 - original.G, 255 - original.B), shown);
                 Assert.NotNull(driver.Get<PictureBox>("templatePictureBox").Image);
                 Assert.True(driver.Get<Button>("retryButton").Enabled);
             }
@@ -187,6 +192,7 @@ namespace PanelComponentMatcher.Tests
             {
                 Properties.Settings.Default.TwoLetterISOLanguageName = "ja";
                 Properties.Settings.Default.Save();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ja");
             }
         }
 
