@@ -52,6 +52,11 @@ namespace PanelComponentMatcher
         /// </summary>
         private bool isLocked;
 
+        /// <summary>
+        /// 1ピクセルのバイト数（24bppで3、32bppで4）
+        /// </summary>
+        private int bytesPerPixel;
+
         #endregion
 
         #region プロパティ
@@ -198,13 +203,13 @@ namespace PanelComponentMatcher
 
             // 指定方向と方式でビットマップをロックしBitmapDataを取得
             bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, format);
+            bytesPerPixel = Image.GetPixelFormatSize(format) / 8;
             // ロックされたビットマップの、ピクセルデータの先頭のメモリアドレスを取得
             ptr = bitmapData.Scan0;
             // バイト配列の要素数を算出（ピクセルデータサイズの絶対値[Stride]に高さを乗算）
-            int bytes = Math.Abs(bitmapData.Stride) * height;
-            // The buffer holds Stride bytes for each locked row. The per-pixel accessors, however,
-            // use x + y * width with 4 bytes per pixel, which is correct only for a full-size
-            // 32bpp lock.
+            int bytes = Math.Abs(bitmapData.Stride) * bitmapData.Height;
+            // The buffer holds Stride bytes for each locked row, and the per-pixel accessors index
+            // it the same way.
             pixelData = new byte[bytes];
             // 準備したバイト配列にピクセルデータを格納する
             Marshal.Copy(ptr, pixelData, 0, bytes);
@@ -212,6 +217,15 @@ namespace PanelComponentMatcher
             isLocked = true;
             // Calling this again while locked returns false and leaves the buffer as it is.
             return true;
+        }
+
+        /// <summary>
+        /// ロックされた座標系のピクセル位置に対応する、バイト配列のインデックス
+        /// </summary>
+        private int indexOf(int x, int y)
+        {
+            // Rows lie Stride bytes apart, whatever part of the bitmap is locked.
+            return y * Math.Abs(bitmapData.Stride) + x * bytesPerPixel;
         }
 
         private bool validatePosition(Point point)
@@ -237,13 +251,13 @@ namespace PanelComponentMatcher
         public void SetColor(int x, int y, Color c)
         {
             // 指定座標がロック領域内に存在するときのみ
-            if (x >= 0 && x < width && y >= 0 && y < height)
+            if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
-                pixelData[(x + (y * width)) * 4] = c.B;
-                pixelData[(x + (y * width)) * 4 + 1] = c.G;
-                pixelData[(x + (y * width)) * 4 + 2] = c.R;
+                pixelData[indexOf(x, y)] = c.B;
+                pixelData[indexOf(x, y) + 1] = c.G;
+                pixelData[indexOf(x, y) + 2] = c.R;
                 // Writes go to the managed copy and are pushed to the Bitmap only by Unlock.
-                pixelData[(x + (y * width)) * 4 + 3] = c.A;
+                if (bytesPerPixel == 4) pixelData[indexOf(x, y) + 3] = c.A;
             }
         }
 
@@ -256,11 +270,11 @@ namespace PanelComponentMatcher
         public Color GetColor(int x, int y)
         {
             // 指定座標がピクセルデータ内に存在するときのみ
-            if (x >= 0 && x < width && y >= 0 && y < height)
+            if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
-                return Color.FromArgb(pixelData[(x + (y * width)) * 4 + 3],
-                   pixelData[(x + (y * width)) * 4 + 2],
-                   pixelData[(x + (y * width)) * 4 + 1], pixelData[(x + (y * width)) * 4]);
+                return Color.FromArgb(bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : 255,
+                   pixelData[indexOf(x, y) + 2],
+                   pixelData[indexOf(x, y) + 1], pixelData[indexOf(x, y)]);
             }
             else
             {
@@ -279,14 +293,14 @@ namespace PanelComponentMatcher
         public byte[] GetColorArray(int x, int y)
         {
             // 指定座標がピクセルデータ内に存在するときのみ
-            if (x >= 0 && x < width && y >= 0 && y < height)
+            if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
                 // Bytes are returned in A, R, G, B order, reversed from the B, G, R, A layout of
                 // the buffer.
-                return new byte[]{pixelData[(x + ((y) * width)) * 4 + 3],
-                   pixelData[(x + ((y) * width)) * 4 + 2],
-                   pixelData[(x + ((y) * width)) * 4 + 1],
-                   pixelData[(x + ((y) * width)) * 4]};
+                return new byte[]{bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : (byte)255,
+                   pixelData[indexOf(x, y) + 2],
+                   pixelData[indexOf(x, y) + 1],
+                   pixelData[indexOf(x, y)]};
             }
             else
             {
@@ -303,13 +317,13 @@ namespace PanelComponentMatcher
         public byte[] GetBgraColorArray(int x, int y)
         {
             //指定座標がピクセルデータ内に存在するときのみ
-            if (x >= 0 && x < width && y >= 0 && y < height)
+            if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
                 // Bytes are returned in the buffer's own B, G, R, A order.
-                return new byte[]{pixelData[(x + ((y) * width)) * 4],
-                   pixelData[(x + ((y) * width)) * 4 + 1],
-                   pixelData[(x + ((y) * width)) * 4 + 2],
-                   pixelData[(x + ((y) * width)) * 4 + 3]};
+                return new byte[]{pixelData[indexOf(x, y)],
+                   pixelData[indexOf(x, y) + 1],
+                   pixelData[indexOf(x, y) + 2],
+                   bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : (byte)255};
             }
             else
             {
@@ -331,6 +345,7 @@ namespace PanelComponentMatcher
 
             // 指定方向と方式でビットマップをロックしBitmapDataを取得
             bitmapData = bitmap.LockBits(r, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            bytesPerPixel = 4;
 
             // ロックされたビットマップの、ピクセルデータの先頭のメモリアドレスを取得
             ptr = bitmapData.Scan0;

@@ -52,6 +52,11 @@ namespace PanelComponentMatcher
         /// </summary>
         private bool isLocked;
 
+        /// <summary>
+        /// 1ピクセルのバイト数（24bppで3、32bppで4）
+        /// </summary>
+        private int bytesPerPixel;
+
         #endregion
 
         #region プロパティ
@@ -198,13 +203,13 @@ namespace PanelComponentMatcher
 
             // 指定方向と方式でビットマップをロックしBitmapDataを取得
             bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, format);
+            bytesPerPixel = Image.GetPixelFormatSize(format) / 8;
             // ロックされたビットマップの、ピクセルデータの先頭のメモリアドレスを取得
             ptr = bitmapData.Scan0;
             // バイト配列の要素数を算出（ピクセルデータサイズの絶対値[Stride]に高さを乗算）
-            int bytes = Math.Abs(bitmapData.Stride) * height;
-            // The buffer covers every locked row, with Stride bytes per row. The per-pixel
-            // accessors, however, index by x + y * width with 4 bytes per pixel. These agree only
-            // for 32bpp formats over the full bitmap.
+            int bytes = Math.Abs(bitmapData.Stride) * bitmapData.Height;
+            // The buffer covers every locked row, with Stride bytes per row, and the per-pixel
+            // accessors index it the same way.
             pixelData = new byte[bytes];
             // 準備したバイト配列にピクセルデータを格納する
             Marshal.Copy(ptr, pixelData, 0, bytes);
@@ -213,6 +218,15 @@ namespace PanelComponentMatcher
             // A second call made while the bitmap is locked returns false and keeps the existing
             // buffer. It does not refresh it from the bitmap.
             return true;
+        }
+
+        /// <summary>
+        /// ロックされた座標系のピクセル位置に対応する、バイト配列のインデックス
+        /// </summary>
+        private int indexOf(int x, int y)
+        {
+            // Rows lie Stride bytes apart, whatever part of the bitmap is locked.
+            return y * Math.Abs(bitmapData.Stride) + x * bytesPerPixel;
         }
 
         private bool validatePosition(Point point)
@@ -238,14 +252,14 @@ namespace PanelComponentMatcher
         public void SetColor(int x, int y, Color c)
         {
             // 指定座標がロック領域内に存在するときのみ
-            if (x >= 0 && x < width && y >= 0 && y < height)
+            if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
-                pixelData[(x + (y * width)) * 4] = c.B;
-                pixelData[(x + (y * width)) * 4 + 1] = c.G;
-                pixelData[(x + (y * width)) * 4 + 2] = c.R;
+                pixelData[indexOf(x, y)] = c.B;
+                pixelData[indexOf(x, y) + 1] = c.G;
+                pixelData[indexOf(x, y) + 2] = c.R;
                 // Changes go only into the managed copy. They reach the Bitmap only when Unlock
                 // copies the array back.
-                pixelData[(x + (y * width)) * 4 + 3] = c.A;
+                if (bytesPerPixel == 4) pixelData[indexOf(x, y) + 3] = c.A;
             }
         }
 
@@ -258,14 +272,14 @@ namespace PanelComponentMatcher
         public void SetColor(int x, int y, byte[] argb)
         {
             // 指定座標がロック領域内に存在するときのみ
-            if (x >= 0 && x < width && y >= 0 && y < height && argb.Length >= 4)
+            if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height && argb.Length >= 4)
             {
-                pixelData[4 * (x + (y * width))] = argb[3];   //blue
-                pixelData[4 * (x + (y * width)) + 1] = argb[2]; //green
-                pixelData[4 * (x + (y * width)) + 2] = argb[1]; //red
+                pixelData[indexOf(x, y)] = argb[3];   //blue
+                pixelData[indexOf(x, y) + 1] = argb[2]; //green
+                pixelData[indexOf(x, y) + 2] = argb[1]; //red
                 // Incoming argb is in A, R, G, B order, and the buffer is B, G, R, A, so the order
                 // is reversed. Extra array elements beyond the first four are ignored.
-                pixelData[4 * (x + (y * width)) + 3] = argb[0]; //alpha
+                if (bytesPerPixel == 4) pixelData[indexOf(x, y) + 3] = argb[0]; //alpha
             }
         }
 
@@ -278,11 +292,11 @@ namespace PanelComponentMatcher
         public Color GetColor(int x, int y)
         {
             // 指定座標がピクセルデータ内に存在するときのみ
-            if (x >= 0 && x < width && y >= 0 && y < height)
+            if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
-                return Color.FromArgb(pixelData[(x + (y * width)) * 4 + 3],
-                   pixelData[(x + (y * width)) * 4 + 2],
-                   pixelData[(x + (y * width)) * 4 + 1], pixelData[(x + (y * width)) * 4]);
+                return Color.FromArgb(bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : 255,
+                   pixelData[indexOf(x, y) + 2],
+                   pixelData[indexOf(x, y) + 1], pixelData[indexOf(x, y)]);
             }
             else
             {
@@ -301,14 +315,14 @@ namespace PanelComponentMatcher
         public byte[] GetColorArray(int x, int y)
         {
             // 指定座標がピクセルデータ内に存在するときのみ
-            if (x >= 0 && x < width && y >= 0 && y < height)
+            if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
                 // Bytes are returned in A, R, G, B order, reversed from the buffer's B, G, R, A
                 // order.
-                return new byte[]{pixelData[(x + ((y) * width)) * 4 + 3],
-                   pixelData[(x + ((y) * width)) * 4 + 2],
-                   pixelData[(x + ((y) * width)) * 4 + 1],
-                   pixelData[(x + ((y) * width)) * 4]};
+                return new byte[]{bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : (byte)255,
+                   pixelData[indexOf(x, y) + 2],
+                   pixelData[indexOf(x, y) + 1],
+                   pixelData[indexOf(x, y)]};
             }
             else
             {
@@ -326,13 +340,13 @@ namespace PanelComponentMatcher
         public byte[] GetBgraColorArray(int x, int y)
         {
             //指定座標がピクセルデータ内に存在するときのみ
-            if (x >= 0 && x < width && y >= 0 && y < height)
+            if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
                 // Bytes are returned in buffer order, B, G, R, A, with no reordering.
-                return new byte[]{pixelData[(x + ((y) * width)) * 4],
-                   pixelData[(x + ((y) * width)) * 4 + 1],
-                   pixelData[(x + ((y) * width)) * 4 + 2],
-                   pixelData[(x + ((y) * width)) * 4 + 3]};
+                return new byte[]{pixelData[indexOf(x, y)],
+                   pixelData[indexOf(x, y) + 1],
+                   pixelData[indexOf(x, y) + 2],
+                   bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : (byte)255};
             }
             else
             {
@@ -354,6 +368,7 @@ namespace PanelComponentMatcher
 
             // 指定方向と方式でビットマップをロックしBitmapDataを取得
             bitmapData = bitmap.LockBits(r, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            bytesPerPixel = 4;
 
             // ロックされたビットマップの、ピクセルデータの先頭のメモリアドレスを取得
             ptr = bitmapData.Scan0;
