@@ -38,15 +38,17 @@ namespace BveTool.FormCommon {
 		/// 警告を表示します。
 		/// </summary>
 		/// <param name="text">表示する文章</param>
-		public static void ShowWarningYesNo(string text) {
-			MessageBox.Show(text, PanelComponentMatcher.Properties.Resources.WordWarning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+		/// <returns>押されたボタン</returns>
+		public static DialogResult ShowWarningYesNo(string text) {
+			return MessageBox.Show(text, PanelComponentMatcher.Properties.Resources.WordWarning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 		}
 		/// <summary>
 		/// 警告を表示します。
 		/// </summary>
 		/// <param name="text">表示する文章</param>
-		public static void ShowWarningYesNoCancel(string text) {
-			MessageBox.Show(text, PanelComponentMatcher.Properties.Resources.WordWarning, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
+		/// <returns>押されたボタン</returns>
+		public static DialogResult ShowWarningYesNoCancel(string text) {
+			return MessageBox.Show(text, PanelComponentMatcher.Properties.Resources.WordWarning, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
 		}
 	}
 }
