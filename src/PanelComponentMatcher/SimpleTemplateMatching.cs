@@ -180,10 +180,10 @@ namespace PanelComponentMatcher
 
                 // マッチングを行うピクセル座標リストを生成する
                 pointList = getPointList(template);
-                // The count can be zero when no sampled pixel has alpha above the threshold. Then
-                // every residual stays 0, the first column checked reports a "perfect" match, and
-                // the result is an arbitrary position.
+                // The count is zero when no sampled pixel has alpha above the threshold. Every
+                // residual would stay 0 and report an arbitrary position, so there is no match.
                 int cnt = pointList.Count;
+                if (cnt == 0) return false;
 
                 // ピクセルの座標を配列に変換する
                 int[] pax = new int[cnt], pay = new int[cnt];
@@ -239,12 +239,15 @@ namespace PanelComponentMatcher
                         if (residuals[x + y * mw] == 0)
                         {
                             // 求めた値が0の場合、完全一致なのでマッチング位置に格納しloopを抜ける
-                            matchX = x;
-                            matchY = y;
                             // Several threads can write matchX, matchY and this flag. Which
                             // zero-residual position ends up reported is therefore not fixed when
-                            // more than one exists.
-                            isAbsoluteMatch = true;
+                            // more than one exists, but the lock keeps both from the same thread.
+                            lock (residuals)
+                            {
+                                matchX = x;
+                                matchY = y;
+                                isAbsoluteMatch = true;
+                            }
                             break;
                         }
                     }
@@ -368,25 +371,24 @@ namespace PanelComponentMatcher
             }
 
             // フィールドrectに代入
-            rect = new Rectangle(ti, tx, ty - ti, ts - tx);
+            rect = new Rectangle(ti, tx, ty - ti + 1, ts - tx + 1);
             // Integer halving rounds down. Example: ti = 2 and ty = 7 give a center X of 2 + 5 / 2
             // = 4.
             center = new Point(ti + ((ty - ti) / 2), tx + ((ts - tx) / 2));
 
             // 今後の比較対象とする座標の間隔をfinenessから算出する
-            double xstep = (ty - ti) / fineness;
+            double xstep = rect.Width / fineness;
             // Spacing is chosen so that about fineness samples fall along each axis. Example: a
             // span of 40 and fineness 8 give a step of 5, with samples at 2.5, 7.5 and so on.
-            double ystep = (ts - tx) / fineness;
+            double ystep = rect.Height / fineness;
 
             // 非透過領域内の座標を算出した間隔ごとに追加する
             pointList = new List<Point>();
-            // The limits are strict (px < ty, py < ts), so the last opaque column and row are
-            // never sampled. If the span is zero, the step is zero too, and the loop stops only
-            // because ti + 0 < ti is false.
-            for (double px = ti + (xstep / 2); px < ty; px += xstep)
+            // Samples lie in the middle of fineness equal parts of the opaque area, from its first
+            // column and row to its last, so an area one pixel wide is sampled too.
+            for (double px = ti + (xstep / 2); px < rect.Right; px += xstep)
             {
-                for (double py = tx + (ystep / 2); py < ts; py += ystep)
+                for (double py = tx + (ystep / 2); py < rect.Bottom; py += ystep)
                 {
                     if (template.GetColor((int)px, (int)py).A > alphaThreshold)
                     {
