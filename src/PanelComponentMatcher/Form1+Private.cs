@@ -60,7 +60,11 @@ namespace PanelComponentMatcher
 			{
 				using (StreamReader sr = new StreamReader(path))
 				{
-					resultBmp = new Bitmap(sr.BaseStream);
+					// A bitmap reads its stream for as long as it lives, so it gets a copy that stays
+					// open after the file is closed.
+					var ms = new MemoryStream();
+					sr.BaseStream.CopyTo(ms);
+					resultBmp = new Bitmap(ms);
 				}
 
 				// A bitmap already in 32bppArgb is returned as loaded, without a copy.
@@ -255,11 +259,15 @@ namespace PanelComponentMatcher
 			// interval 6, exponent 3 the step is 1.8 and max is 100, giving 0, 0.06, 0.47, 1.57,
 			// 3.73, 7.29, 12.21, 15.95, 18.24, 19.45, 19.92 and just under 20, so truncated
 			// positions stay within 0..19.
-			double max = Math.Pow(length / 2, exponent - 1.0);
+			// The half is exact, so both halves of an odd length meet in the middle and no position
+			// falls below 0. Lengths of 1 and 2 take a half of 1 and a span of 1, so max and the
+			// step stay above zero.
+			double half = Math.Max(length / 2.0, 1);
+			double max = Math.Pow(half, exponent - 1.0);
 			List<double> list = new List<double>();
-			for (double i = 0; i < length; i += (length - 2) / ((double)interval - 1) / 2)
+			for (double i = 0; i < length; i += Math.Max(length - 2, 1) / ((double)interval - 1) / 2)
 			{
-				if (i < length / 2)
+				if (i < half)
 				{
 					list.Add(Math.Pow(i, exponent) / max);
 				}
@@ -279,6 +287,7 @@ namespace PanelComponentMatcher
 				return;
 			}
 
+			if (tplBmp != null) { tplBmp.Dispose(); }
 			tplBmp = loadAs32bppArgb(tplBmpPath);
 
 			if (tplBmp == null)
@@ -288,8 +297,19 @@ namespace PanelComponentMatcher
 
 			if (digitalNumberRadioButton.Checked)
 			{
-				// For a digit strip only the top interval rows are matched.
-				tplBmp = tplBmp.Clone(new Rectangle(0, 0, tplBmp.Width, (int)intervalNumericUpDown.Value), tplBmp.PixelFormat);
+				// For a digit strip only the top interval rows are matched. An interval past the
+				// template's height fails like the matching itself.
+				var original = tplBmp;
+				try
+				{
+					tplBmp = original.Clone(new Rectangle(0, 0, original.Width, (int)intervalNumericUpDown.Value), original.PixelFormat);
+					original.Dispose();
+				}
+				catch (Exception ex)
+				{
+					Dialog.ShowError(Properties.Resources.MessageBoxMatchingFailure, ex);
+					return;
+				}
 			}
 
 			#endregion // 変数宣言
@@ -372,6 +392,14 @@ namespace PanelComponentMatcher
 			fstTplBmp.Unlock();
 			#endregion // 透過色とかぶる部分をけずる
 
+			// The marks of the last match are erased before matching, so they skew no result.
+			//drawPointDict の初期化
+			foreach (var pair in drawPointDict)
+			{
+				imgBmp.SetPixel(pair.Key.X, pair.Key.Y, inverseColor(imgBmp.GetPixel(pair.Key.X, pair.Key.Y)));
+			}
+			drawPointDict.Clear();
+
 			int threshold = (int)thresholdNumericUpDown.Value;
 			var stm = new SimpleTemplateMatching(threshold, (int)(double)finenessNumericUpDown.Value);
 			try
@@ -398,14 +426,8 @@ namespace PanelComponentMatcher
 					createCheckerImage(bmpLabel, 8, Color.FromArgb(153, 153, 153), Color.FromArgb(102, 102, 102));
 
 					composite(bmpLabel, tplBmp);
+					if (templatePictureBox.Image != null) { templatePictureBox.Image.Dispose(); }
 					templatePictureBox.Image = bmpLabel;
-
-					//drawPointDict の初期化
-					foreach (var pair in drawPointDict)
-					{
-						imgBmp.SetPixel(pair.Key.X, pair.Key.Y, inverseColor(imgBmp.GetPixel(pair.Key.X, pair.Key.Y)));
-					}
-					drawPointDict.Clear();
 
 					for (int i = 0; i < imgBmp.Width; i++)
 					{

@@ -207,6 +207,7 @@ namespace PanelComponentMatcher
 			// 
 			resources.ApplyResources(intervalNumericUpDown, "intervalNumericUpDown");
 			intervalNumericUpDown.Maximum = new decimal(new int[] { 999, 0, 0, 0 });
+			intervalNumericUpDown.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
 			intervalNumericUpDown.Name = "intervalNumericUpDown";
 			intervalNumericUpDown.Value = new decimal(new int[] { 50, 0, 0, 0 });
 			// 

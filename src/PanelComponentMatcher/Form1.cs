@@ -100,8 +100,10 @@ namespace PanelComponentMatcher
 		/// </summary>
 		private void initButton_Click(object sender, EventArgs e)
 		{
+			if (imgBmp != null) { imgBmp.Dispose(); }
 			imgBmp = null;
 			imagePictureBox.Image = null;
+			if (templatePictureBox.Image != null) { templatePictureBox.Image.Dispose(); }
 			templatePictureBox.Image = null;
 			// A new dictionary is needed because the old points belong to the discarded image.
 			// Re-inverting them on the next base image would leave stray marks.
