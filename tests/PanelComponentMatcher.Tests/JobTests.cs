@@ -71,6 +71,10 @@ namespace PanelComponentMatcher.Tests
                 Assert.Equal(Color.FromArgb(255 - original.R, 255 - original.G, 255 - original.B), shown);
                 Assert.NotNull(driver.Get<PictureBox>("templatePictureBox").Image);
                 Assert.True(driver.Get<Button>("retryButton").Enabled);
+
+                // A template one pixel wide and two high.
+                driver.Drop(driver.Save(Images.Cut(image, new Rectangle(Spot, new Size(1, 2))), "thin.png"));
+                Assert.Equal("Location: 37, 21", driver.Item("locationToolStripStatusLabel").Text);
             }
         }
 
@@ -109,6 +113,10 @@ namespace PanelComponentMatcher.Tests
                 driver.Drop(driver.Save(strip, "digits.png"));
                 Assert.Equal("Location: 37, 21", driver.Item("locationToolStripStatusLabel").Text);
                 Assert.Equal(12, driver.Get<PictureBox>("templatePictureBox").Image.Height);
+
+                // An interval past the strip's height is reported.
+                interval.Value = 40;
+                Assert.Equal("エラー", driver.DropExpectingDialog(driver.Save(strip, "digits.png")));
 
                 driver.Get<RadioButton>("pilotLampRadioButton").Checked = true;
                 Assert.False(interval.Enabled);

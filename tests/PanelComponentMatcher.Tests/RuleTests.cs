@@ -1,5 +1,8 @@
+using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace PanelComponentMatcher.Tests
@@ -64,8 +67,60 @@ namespace PanelComponentMatcher.Tests
             var matching = new SimpleTemplateMatching(0, 4);
             Assert.True(matching.Match(Images.Noise(30, 30), template));
             // Columns 4..13 and rows 3..10 are opaque.
-            Assert.Equal(new Rectangle(4, 3, 9, 7), matching.Rect);
+            Assert.Equal(new Rectangle(4, 3, 10, 8), matching.Rect);
             Assert.Equal(new Point(8, 6), matching.Center);
+
+            // An opaque area one pixel wide is still sampled.
+            var line = new Bitmap(20, 16);
+            line.SetPixel(6, 5, Color.Red);
+            line.SetPixel(6, 6, Color.Red);
+            Assert.True(matching.Match(Images.Noise(30, 30), line));
+            Assert.Equal(new Rectangle(6, 5, 1, 2), matching.Rect);
+            Assert.Contains(new Point(6, 5), matching.PointList);
+        }
+
+        [Fact]
+        public void FastBitmap_LocksARectangleIn24bpp()
+        {
+            // The same pixels for both classes; the area's last pixel is (4, 2).
+            var first = Images.Noise(7, 5);
+            var second = Images.Noise(7, 5);
+            var last = Images.Noise(7, 5).GetPixel(4, 2);
+            var area = new Rectangle(2, 1, 3, 2);
+            var fast = new FastBitmap(first, area, PixelFormat.Format24bppRgb);
+            var old = new FastBitmapOld(second, area, PixelFormat.Format24bppRgb);
+            Assert.Equal(Math.Abs(fast.BitmapData.Stride) * 2, fast.PixelData.Length);
+            Assert.Equal(Math.Abs(old.BitmapData.Stride) * 2, old.PixelData.Length);
+            Assert.Equal(last, fast.GetColor(2, 1));
+            Assert.Equal(last, old.GetColor(2, 1));
+            fast.SetColor(1, 0, Color.Red);
+            old.SetColor(1, 0, Color.Red);
+            fast.Unlock();
+            old.Unlock();
+            Assert.Equal(Color.Red.ToArgb(), first.GetPixel(3, 1).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), second.GetPixel(3, 1).ToArgb());
+        }
+
+        [Fact]
+        public void Dialog_GivesTheButtonThatWasPressed()
+        {
+            string press = "No";
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                    foreach (Control control in open.Controls)
+                        if (control is Button && control.Text.Replace("&", "") == press)
+                        {
+                            ((Button)control).PerformClick();
+                            return;
+                        }
+            };
+            timer.Start();
+            Assert.Equal(DialogResult.No, BveTool.FormCommon.Dialog.ShowWarningYesNo("?"));
+            press = "Cancel";
+            Assert.Equal(DialogResult.Cancel, BveTool.FormCommon.Dialog.ShowWarningYesNoCancel("?"));
+            timer.Dispose();
         }
 
         [Theory]
