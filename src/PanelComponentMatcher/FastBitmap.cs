@@ -253,11 +253,12 @@ namespace PanelComponentMatcher
             // 指定座標がロック領域内に存在するときのみ
             if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
-                pixelData[indexOf(x, y)] = c.B;
-                pixelData[indexOf(x, y) + 1] = c.G;
-                pixelData[indexOf(x, y) + 2] = c.R;
+                int i = indexOf(x, y);
+                pixelData[i] = c.B;
+                pixelData[i + 1] = c.G;
+                pixelData[i + 2] = c.R;
                 // Writes go to the managed copy and are pushed to the Bitmap only by Unlock.
-                if (bytesPerPixel == 4) pixelData[indexOf(x, y) + 3] = c.A;
+                if (bytesPerPixel == 4) pixelData[i + 3] = c.A;
             }
         }
 
@@ -272,9 +273,10 @@ namespace PanelComponentMatcher
             // 指定座標がピクセルデータ内に存在するときのみ
             if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
-                return Color.FromArgb(bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : 255,
-                   pixelData[indexOf(x, y) + 2],
-                   pixelData[indexOf(x, y) + 1], pixelData[indexOf(x, y)]);
+                int i = indexOf(x, y);
+                return Color.FromArgb(bytesPerPixel == 4 ? pixelData[i + 3] : 255,
+                   pixelData[i + 2],
+                   pixelData[i + 1], pixelData[i]);
             }
             else
             {
@@ -295,12 +297,13 @@ namespace PanelComponentMatcher
             // 指定座標がピクセルデータ内に存在するときのみ
             if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
+                int i = indexOf(x, y);
                 // Bytes are returned in A, R, G, B order, reversed from the B, G, R, A layout of
                 // the buffer.
-                return new byte[]{bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : (byte)255,
-                   pixelData[indexOf(x, y) + 2],
-                   pixelData[indexOf(x, y) + 1],
-                   pixelData[indexOf(x, y)]};
+                return new byte[]{bytesPerPixel == 4 ? pixelData[i + 3] : (byte)255,
+                   pixelData[i + 2],
+                   pixelData[i + 1],
+                   pixelData[i]};
             }
             else
             {
@@ -319,11 +322,12 @@ namespace PanelComponentMatcher
             //指定座標がピクセルデータ内に存在するときのみ
             if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
+                int i = indexOf(x, y);
                 // Bytes are returned in the buffer's own B, G, R, A order.
-                return new byte[]{pixelData[indexOf(x, y)],
-                   pixelData[indexOf(x, y) + 1],
-                   pixelData[indexOf(x, y) + 2],
-                   bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : (byte)255};
+                return new byte[]{pixelData[i],
+                   pixelData[i + 1],
+                   pixelData[i + 2],
+                   bytesPerPixel == 4 ? pixelData[i + 3] : (byte)255};
             }
             else
             {

@@ -254,12 +254,13 @@ namespace PanelComponentMatcher
             // 指定座標がロック領域内に存在するときのみ
             if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
-                pixelData[indexOf(x, y)] = c.B;
-                pixelData[indexOf(x, y) + 1] = c.G;
-                pixelData[indexOf(x, y) + 2] = c.R;
+                int i = indexOf(x, y);
+                pixelData[i] = c.B;
+                pixelData[i + 1] = c.G;
+                pixelData[i + 2] = c.R;
                 // Changes go only into the managed copy. They reach the Bitmap only when Unlock
                 // copies the array back.
-                if (bytesPerPixel == 4) pixelData[indexOf(x, y) + 3] = c.A;
+                if (bytesPerPixel == 4) pixelData[i + 3] = c.A;
             }
         }
 
@@ -274,12 +275,13 @@ namespace PanelComponentMatcher
             // 指定座標がロック領域内に存在するときのみ
             if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height && argb.Length >= 4)
             {
-                pixelData[indexOf(x, y)] = argb[3];   //blue
-                pixelData[indexOf(x, y) + 1] = argb[2]; //green
-                pixelData[indexOf(x, y) + 2] = argb[1]; //red
+                int i = indexOf(x, y);
+                pixelData[i] = argb[3];   //blue
+                pixelData[i + 1] = argb[2]; //green
+                pixelData[i + 2] = argb[1]; //red
                 // Incoming argb is in A, R, G, B order, and the buffer is B, G, R, A, so the order
                 // is reversed. Extra array elements beyond the first four are ignored.
-                if (bytesPerPixel == 4) pixelData[indexOf(x, y) + 3] = argb[0]; //alpha
+                if (bytesPerPixel == 4) pixelData[i + 3] = argb[0]; //alpha
             }
         }
 
@@ -294,9 +296,10 @@ namespace PanelComponentMatcher
             // 指定座標がピクセルデータ内に存在するときのみ
             if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
-                return Color.FromArgb(bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : 255,
-                   pixelData[indexOf(x, y) + 2],
-                   pixelData[indexOf(x, y) + 1], pixelData[indexOf(x, y)]);
+                int i = indexOf(x, y);
+                return Color.FromArgb(bytesPerPixel == 4 ? pixelData[i + 3] : 255,
+                   pixelData[i + 2],
+                   pixelData[i + 1], pixelData[i]);
             }
             else
             {
@@ -317,12 +320,13 @@ namespace PanelComponentMatcher
             // 指定座標がピクセルデータ内に存在するときのみ
             if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
+                int i = indexOf(x, y);
                 // Bytes are returned in A, R, G, B order, reversed from the buffer's B, G, R, A
                 // order.
-                return new byte[]{bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : (byte)255,
-                   pixelData[indexOf(x, y) + 2],
-                   pixelData[indexOf(x, y) + 1],
-                   pixelData[indexOf(x, y)]};
+                return new byte[]{bytesPerPixel == 4 ? pixelData[i + 3] : (byte)255,
+                   pixelData[i + 2],
+                   pixelData[i + 1],
+                   pixelData[i]};
             }
             else
             {
@@ -342,11 +346,12 @@ namespace PanelComponentMatcher
             //指定座標がピクセルデータ内に存在するときのみ
             if (x >= 0 && x < bitmapData.Width && y >= 0 && y < bitmapData.Height)
             {
+                int i = indexOf(x, y);
                 // Bytes are returned in buffer order, B, G, R, A, with no reordering.
-                return new byte[]{pixelData[indexOf(x, y)],
-                   pixelData[indexOf(x, y) + 1],
-                   pixelData[indexOf(x, y) + 2],
-                   bytesPerPixel == 4 ? pixelData[indexOf(x, y) + 3] : (byte)255};
+                return new byte[]{pixelData[i],
+                   pixelData[i + 1],
+                   pixelData[i + 2],
+                   bytesPerPixel == 4 ? pixelData[i + 3] : (byte)255};
             }
             else
             {
