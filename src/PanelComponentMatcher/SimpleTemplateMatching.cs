@@ -38,7 +38,7 @@ namespace PanelComponentMatcher
         private Rectangle rect;
 
         /// <summary>
-        /// テンプレート内的非透過領域的，中心坐标
+        /// テンプレート内の非透過領域の、中心座標
         /// </summary>
         private Point center;
 
@@ -64,7 +64,7 @@ namespace PanelComponentMatcher
         }
 
         /// <summary>
-        /// テンプレート内的非透過領域的，中心坐标
+        /// テンプレート内の非透過領域の、中心座標
         /// </summary>
         public Point Center
         {
@@ -225,12 +225,12 @@ namespace PanelComponentMatcher
                             int aimPxl = ((pax[i] + x) + ((pay[i] + y) * iw)) * 4;
 
                             // テンプレートのピクセルの場所をバイト配列のインデックスに変換
-                            int tmpPxl = ((pax[i]) + ((pay[i]) * tw)) * 4;
+                            int tplPxl = ((pax[i]) + ((pay[i]) * tw)) * 4;
 
                             // 対象ピクセルと対象画像ピクセルの画素値の差の絶対値の合計値を、residualsの（位置）番目を格納する
-                            residuals[x + y * mw] += Math.Abs(imgPxlDat[aimPxl] - tplPxlDat[tmpPxl])
-                                                    + Math.Abs(imgPxlDat[aimPxl + 1] - tplPxlDat[tmpPxl + 1])
-                                                    + Math.Abs(imgPxlDat[aimPxl + 2] - tplPxlDat[tmpPxl + 2]);
+                            residuals[x + y * mw] += Math.Abs(imgPxlDat[aimPxl] - tplPxlDat[tplPxl])
+                                                    + Math.Abs(imgPxlDat[aimPxl + 1] - tplPxlDat[tplPxl + 1])
+                                                    + Math.Abs(imgPxlDat[aimPxl + 2] - tplPxlDat[tplPxl + 2]);
                         }
 
                         // A residual of exactly zero means every sampled pixel is identical.
@@ -299,12 +299,10 @@ namespace PanelComponentMatcher
             bool flag;
             int tw = template.Width;
             int th = template.Height;
-            int ti = 0;
-            int tx = 0;
-            // Despite the names, tx holds the top row, ty the right column and ts the bottom row
-            // of the opaque area. ti holds its left column.
-            int ty = tw - 1;
-            int ts = th - 1;
+            int left = 0;
+            int top = 0;
+            int right = tw - 1;
+            int bottom = th - 1;
 
             // テンプレート画像の非透過領域の矩形領域を算出する
             flag = true;
@@ -317,7 +315,7 @@ namespace PanelComponentMatcher
                     // therefore widen the box but are never sampled.
                     if (c.A > 0)
                     {
-                        ti = x;
+                        left = x;
                         flag = false;
                         break;
                     }
@@ -332,7 +330,7 @@ namespace PanelComponentMatcher
                     Color c = template.GetColor(x, y);
                     if (c.A > 0)
                     {
-                        tx = y;
+                        top = y;
                         flag = false;
                         break;
                     }
@@ -347,7 +345,7 @@ namespace PanelComponentMatcher
                     Color c = template.GetColor(x, y);
                     if (c.A > 0)
                     {
-                        ts = y;
+                        bottom = y;
                         flag = false;
                         break;
                     }
@@ -362,7 +360,7 @@ namespace PanelComponentMatcher
                     Color c = template.GetColor(x, y);
                     if (c.A > 0)
                     {
-                        ty = x;
+                        right = x;
                         flag = false;
                         break;
                     }
@@ -371,10 +369,10 @@ namespace PanelComponentMatcher
             }
 
             // フィールドrectに代入
-            rect = new Rectangle(ti, tx, ty - ti + 1, ts - tx + 1);
-            // Integer halving rounds down. Example: ti = 2 and ty = 7 give a center X of 2 + 5 / 2
-            // = 4.
-            center = new Point(ti + ((ty - ti) / 2), tx + ((ts - tx) / 2));
+            rect = new Rectangle(left, top, right - left + 1, bottom - top + 1);
+            // Integer halving rounds down. Example: left = 2 and right = 7 give a center X of
+            // 2 + 5 / 2 = 4.
+            center = new Point(left + ((right - left) / 2), top + ((bottom - top) / 2));
 
             // 今後の比較対象とする座標の間隔をfinenessから算出する
             double xstep = rect.Width / fineness;
@@ -386,9 +384,9 @@ namespace PanelComponentMatcher
             pointList = new List<Point>();
             // Samples lie in the middle of fineness equal parts of the opaque area, from its first
             // column and row to its last, so an area one pixel wide is sampled too.
-            for (double px = ti + (xstep / 2); px < rect.Right; px += xstep)
+            for (double px = left + (xstep / 2); px < rect.Right; px += xstep)
             {
-                for (double py = tx + (ystep / 2); py < rect.Bottom; py += ystep)
+                for (double py = top + (ystep / 2); py < rect.Bottom; py += ystep)
                 {
                     if (template.GetColor((int)px, (int)py).A > alphaThreshold)
                     {
