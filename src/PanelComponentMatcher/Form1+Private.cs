@@ -400,8 +400,7 @@ namespace PanelComponentMatcher
 			}
 			drawPointDict.Clear();
 
-			int threshold = (int)thresholdNumericUpDown.Value;
-			var stm = new SimpleTemplateMatching(threshold, (int)(double)finenessNumericUpDown.Value);
+			var stm = new SimpleTemplateMatching((int)thresholdNumericUpDown.Value, (int)finenessNumericUpDown.Value);
 			try
 			{
 				if (stm.Match(imgBmp, tplBmp))
@@ -411,11 +410,10 @@ namespace PanelComponentMatcher
 					var matchedPosition = stm.MatchedPosition;
 					var x = matchedPosition.X;
 					var y = matchedPosition.Y;
-					var point = stm.PointList;
 
 					fstTplBmp.Lock();
 
-					foreach (var p in point)
+					foreach (var p in stm.PointList)
 					{
 						fstTplBmp.SetColor(p.X, p.Y, inverseColor(fstTplBmp.GetColor(p.X, p.Y)));
 					}
@@ -433,7 +431,7 @@ namespace PanelComponentMatcher
 					{
 						// Template edges get solid lines over the template's span and a dot every
 						// 8 px elsewhere across the image.
-						if ((i >= x && i <= x + tplBmp.Width) || i % 0x8 == 0)
+						if ((i >= x && i <= x + tplBmp.Width) || i % 8 == 0)
 						{
 							var p1 = new Point(i, y);
 							var p2 = new Point(i, y + tplBmp.Height - 1);
@@ -445,7 +443,7 @@ namespace PanelComponentMatcher
 					}
 					for (int i = 0; i < imgBmp.Height; i++)
 					{
-						if ((i >= y && i <= y + tplBmp.Height) || i % 0x8 == 0)
+						if ((i >= y && i <= y + tplBmp.Height) || i % 8 == 0)
 						{
 							var p1 = new Point(x, i);
 							var p2 = new Point(x + tplBmp.Width - 1, i);
