@@ -26,7 +26,7 @@ namespace BveTool.FormAction
         /// <summary>
         /// Backgroundworkerの処理
         /// </summary>
-        private DoWorkEventHandler runWorkerAsync;
+        private DoWorkEventHandler doWork;
 
         /// <summary>
         /// Backgroundworkerの処理
@@ -66,7 +66,7 @@ namespace BveTool.FormAction
                 bw.RunWorkerAsync((String[])e.Data.GetData(DataFormats.FileDrop, false));
             };
 
-            runWorkerAsync = (sender, e) =>
+            doWork = (sender, e) =>
                 {
                     // DoWork only hands the argument back as the result.
                     e.Result = e.Argument;
@@ -85,7 +85,7 @@ namespace BveTool.FormAction
 
             target.DragEnter += dragEnter;
             target.DragDrop += dragDrop;
-            bw.DoWork += runWorkerAsync;
+            bw.DoWork += doWork;
             bw.RunWorkerCompleted += workerCompleted;
         }
 
@@ -96,7 +96,7 @@ namespace BveTool.FormAction
         {
             target.DragEnter -= dragEnter;
             target.DragDrop -= dragDrop;
-            bw.DoWork -= runWorkerAsync;
+            bw.DoWork -= doWork;
             bw.RunWorkerCompleted -= workerCompleted;
         }
     }
